@@ -2,6 +2,48 @@ using UnityEngine;
 using ReversiMode;
 
 /// <summary>
+/// Кнопка из пула простых кнопок, зарегистрированная в GUIController по своему объекту.
+/// </summary>
+public class GUIButton : GUIObject {
+    public Actions.VoidVoid OnClick;
+    public Actions.VoidVoid OnButtonDown;
+    public Actions.VoidVoid OnButtonUp;
+    public Actions.VoidVoid OnButtonDownOver;
+    /// <param name="make">Взять кнопку из пула и зарегистрировать; false оставляет это наследнику</param>
+    public GUIButton(bool make = true) {
+        if (make) {
+            this.gameObject = GamePullController.CreateButton();
+            this.isClickable = true;
+            GUIController.Add(gameObject, this);
+        }
+    }
+    /// <summary>
+    /// Конструктор кнопки, по указанному размеру, позиции и текстуры
+    /// </summary>
+    public GUIButton(string _texture, float? leftPos, float? topPos, float? rightPos, float? botPos,
+                     float widthInPixels, float heightInPixels, float _layer = 0, bool _useScale = false) : this(true) {
+        this.layer = _layer;
+        this.useScale = _useScale;
+        this.textureName = _texture;
+        this.sizeInPixels = new Vector2(widthInPixels, heightInPixels);
+        if (leftPos != null)
+            this.left = leftPos;
+        if (topPos != null)
+            this.top = topPos;
+        if (rightPos != null)
+            this.right = rightPos;
+        if (botPos != null)
+            this.bottom = botPos;
+    }
+    /// <summary>
+    /// Уничтожение
+    /// </summary>
+    override public void Destroy() {
+        GamePullController.DestroyButton(this.gameObject);
+        GUIController.Remove(this.gameObject, this);
+    }
+}
+/// <summary>
 /// Button taken from the alpha-button pool and registered with GUIController under its game object.
 /// </summary>
 public class GUIButtonAlpha : GUIButton {

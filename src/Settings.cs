@@ -581,8 +581,7 @@ public class Settings
 
 	/// <summary>
 	/// Only the improvement counts toward the "Stars" achievement group: with stored 2 and new 3,
-	/// progress is 1. If the new result is worse, the difference is negative and that negative
-	/// progress is still passed on. onEnd runs either right away or when the queued achievement
+	/// progress is 1. A worse result passes 0, so the group's progress never falls. onEnd runs either right away or when the queued achievement
 	/// menu finishes. The new record is written after the callback is scheduled or invoked, so
 	/// onEnd may observe the old stored value.
 	/// </summary>
@@ -598,7 +597,7 @@ public class Settings
 			} else
 				onEnd.Invoke ();
 		} else {
-			starsAchievment = AchievmentController.AddProgressToGroup ("Stars", stars - PlayerPrefs.GetInt (location + "_" + level + "_stars"));
+			starsAchievment = AchievmentController.AddProgressToGroup ("Stars", Mathf.Max (0, stars - PlayerPrefs.GetInt (location + "_" + level + "_stars")));
 			if(starsAchievment != string.Empty){
 				MenusController.CreateQueuedMenu (() => {
 					new AchievmentGotMenu (starsAchievment, onEnd, 0f);
