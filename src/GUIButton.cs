@@ -26,14 +26,11 @@ public class GUIButton : GUIObject {
         this.useScale = _useScale;
         this.textureName = _texture;
         this.sizeInPixels = new Vector2(widthInPixels, heightInPixels);
-        if (leftPos != null)
-            this.left = leftPos;
-        if (topPos != null)
-            this.top = topPos;
-        if (rightPos != null)
-            this.right = rightPos;
-        if (botPos != null)
-            this.bottom = botPos;
+        // A null side stays unset.
+        this.left = leftPos;
+        this.top = topPos;
+        this.right = rightPos;
+        this.bottom = botPos;
     }
     /// <summary>
     /// Уничтожение

@@ -43,14 +43,11 @@ public class GUIText : GUIObject {
         this.useScale = _useScale;
         this.isStatic = _isStatic;
         this.sizeInPixels = _size;
-        if (leftPos != null)
-            this.left = leftPos;
-        if (topPos != null)
-            this.top = topPos;
-        if (rightPos != null)
-            this.right = rightPos;
-        if (botPos != null)
-            this.bottom = botPos;
+        // A null side stays unset.
+        this.left = leftPos;
+        this.top = topPos;
+        this.right = rightPos;
+        this.bottom = botPos;
     }
 
     override public void Destroy() {
