@@ -155,6 +155,7 @@ public class JobTests {
         WordsController.instance = null;
         host.TapOn("Textures/Interface/Map/1");
         host.Tap(590, 460);
+        host.Frame();
         Assert.True(SpinWait.SpinUntil(() => WordsController.isLoaded, 10000));
         host.Run(0.5f);
         Assert.IsType<GameController>(Play.Scene);
