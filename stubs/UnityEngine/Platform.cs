@@ -29,9 +29,10 @@ namespace UnityEngine {
         }
 
         public static bool HasKey(string key) { return values.ContainsKey(key); }
-        public static int GetInt(string key, int defaultValue = 0) {
+        public static int GetInt(string key) {
             int value;
-            return values.TryGetValue(key, out value) ? value : defaultValue;
+            values.TryGetValue(key, out value);
+            return value;
         }
         public static void SetInt(string key, int value) {
             values[key] = value;
@@ -41,7 +42,7 @@ namespace UnityEngine {
             values.Clear();
             Save();
         }
-        public static void Save() {
+        static void Save() {
             if (path == null)
                 return;
             List<string> lines = new List<string>();
