@@ -581,7 +581,8 @@ public class Settings
 
 	/// <summary>
 	/// Only the improvement counts toward the "Stars" achievement group: with stored 2 and new 3,
-	/// progress is 1. A worse result passes 0, so the group's progress never falls. onEnd runs either right away or when the queued achievement
+	/// progress is 1. A worse result passes 0, so the group's progress never falls.
+	/// onEnd runs either right away or when the queued achievement
 	/// menu finishes. The new record is written after the callback is scheduled or invoked, so
 	/// onEnd may observe the old stored value.
 	/// </summary>
