@@ -60,6 +60,8 @@ public class JobTests {
         Assert.Equal(new List<float> { 70, 120 }, Settings.hintCooldowns);
         Assert.Equal(3f, Settings.wordsToAddOnStart);
         Assert.Equal(0.05f, Settings.emptyChance);
+        // The level loads its words on another thread; the next test must not share them half built.
+        Assert.True(SpinWait.SpinUntil(() => WordsController.isLoaded, 10000));
     }
 
     [Fact]
