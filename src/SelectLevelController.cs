@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Menu scene listing the chosen location's twenty levels. Creating it registers itself as the
@@ -220,10 +221,10 @@ public class SelectLevelController {
             CreateLevelLine (levelNumber, new GameController.LevelTargets (levelParams[levelNumber][3]), Settings.GetRecordPoints (Settings.location, levelNumber), Settings.GetRecordStars (Settings.location, levelNumber), (i) => {
                 Settings.level = i;
                 Settings.levelTargets = new GameController.LevelTargets (levelParams[i][3]);
-                Settings.wordsToAddOnStart = float.Parse (levelParams[i][0]);
-                Settings.emptyChance = float.Parse (levelParams[i][1]);
+                Settings.wordsToAddOnStart = float.Parse (levelParams[i][0], CultureInfo.InvariantCulture);
+                Settings.emptyChance = float.Parse (levelParams[i][1], CultureInfo.InvariantCulture);
                 string [] pointsToStars = levelParams[i][2].Split ('&');
-                Settings.pointsToStars = new Vector3 (float.Parse (pointsToStars[0]), float.Parse (pointsToStars[1]), float.Parse (pointsToStars[2]));
+                Settings.pointsToStars = new Vector3 (float.Parse (pointsToStars[0], CultureInfo.InvariantCulture), float.Parse (pointsToStars[1], CultureInfo.InvariantCulture), float.Parse (pointsToStars[2], CultureInfo.InvariantCulture));
                 Settings.blockers = new List <Vector2> ();
                 string [] blockers = levelParams[i][4].Split ('&');
                 for (int blocker = 0; blocker < blockers.Length; blocker ++) {
@@ -240,9 +241,9 @@ public class SelectLevelController {
                     // stays empty.
                     if (hintCooldowns[cooldown] == string.Empty)
                         continue;
-                    Settings.hintCooldowns.Add (float.Parse (hintCooldowns[cooldown]));
+                    Settings.hintCooldowns.Add (float.Parse (hintCooldowns[cooldown], CultureInfo.InvariantCulture));
                 }
-                Settings.emptyChance = float.Parse (levelParams[i][1]);
+                Settings.emptyChance = float.Parse (levelParams[i][1], CultureInfo.InvariantCulture);
             });
         }
 

@@ -304,7 +304,7 @@ public class SelectLocationController {
 				MenusController.RemoveMenus();
 				// Open menus are removed before the main menu scene is requested.
 				ScenePassageController.instance.LoadScene<MainMenuController>((toLoad) => {
-					GamePullController.Destroy();
+					Destroy();
 					toLoad();
 				});
 			}, () => {

@@ -243,8 +243,8 @@ public class WordsController {
     }
 
     private string LetterByChanceEnglish() {
-        // Same scheme with a total of 545005; values below 44617 give "a", about 8.2%.
-        int l = UnityEngine.Random.Range(0, 545005);
+        // Same scheme with a total of 472983; values below 44617 give "a", about 9.4%.
+        int l = UnityEngine.Random.Range(0, 472983);
         if (l < 44617) {
             return "a";
         }
@@ -261,7 +261,6 @@ public class WordsController {
             return "s";
         }
         l = l - 43463;
-        l = l - 72022;
         if (l < 35274) {
             return "r";
         }

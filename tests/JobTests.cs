@@ -83,6 +83,7 @@ public class JobTests {
         host.TapOn("Textures/Interface/Options");
         host.TapOn("\"To menu\"");
         Assert.IsType<MainMenuController>(Play.Scene);
+        Assert.False(UpdateController.instance.starsParticles.activeSelf);
     }
 
     [Fact]

@@ -11,6 +11,8 @@ static class Play {
     /// A new game in English with empty PlayerPrefs, on the main menu.
     public static Host Start() {
         Environment.SetEnvironmentVariable("LANG", "en_US.UTF-8");
+        // A region that writes ',' decimals, as many phones do: the game's data keeps '.'.
+        CultureInfo.CurrentCulture = new CultureInfo("ru-RU");
         PlayerPrefs.DeleteAll();
         Host host = new Host(null);
         host.Run(0.5f);

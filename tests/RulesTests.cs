@@ -85,6 +85,17 @@ public class RulesTests {
     }
 
     [Fact]
+    public void Letters_are_drawn_in_their_shares() {
+        Play.Start();
+        int r = 0;
+        for (int i = 0; i < 10000; i++)
+            if (WordsController.instance.LetterByChance() == "r")
+                r++;
+        // "r" has 35274 of 472983, about 7.5%.
+        Assert.InRange(r, 500, 1000);
+    }
+
+    [Fact]
     public void Dictionary_is_rebuilt_when_the_language_changes() {
         Play.Start();
         Assert.True(WordsController.instance.Contains("cat"));

@@ -17,9 +17,6 @@ public class Host {
 
     /// Opens the first scene; _prefsFile keeps PlayerPrefs between runs (null: in memory).
     public Host(string _prefsFile) {
-        // The level data writes '.' decimals, whatever the machine's language.
-        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
-        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         if (_prefsFile != null)
             PlayerPrefs.UseFile(_prefsFile);
         UnityEngine.Screen.SetResolution(1080, 1920, false);
@@ -144,6 +141,8 @@ public class Host {
         host.inRealTime = true;
         host.Run(0.5f);
         host.Print();
+        // Commands take '.' decimals in any region; the game itself runs in the machine's.
+        float Number(string _word) { return float.Parse(_word, CultureInfo.InvariantCulture); }
         string command;
         while (!host.hasQuit && (command = Console.ReadLine()) != null) {
             string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -151,10 +150,10 @@ public class Host {
                 continue;
             try {
                 switch (words[0]) {
-                    case "tap": host.Tap(float.Parse(words[1]), float.Parse(words[2])); break;
-                    case "drag": host.Drag(float.Parse(words[1]), float.Parse(words[2]), float.Parse(words[3]), float.Parse(words[4])); break;
+                    case "tap": host.Tap(Number(words[1]), Number(words[2])); break;
+                    case "drag": host.Drag(Number(words[1]), Number(words[2]), Number(words[3]), Number(words[4])); break;
                     case "key": host.Key(Enum.Parse<KeyCode>(words[1])); break;
-                    case "wait": host.Run(float.Parse(words[1])); break;
+                    case "wait": host.Run(Number(words[1])); break;
                     case "show": break;
                     case "quit": return;
                     default: throw new FormatException();
