@@ -38,7 +38,7 @@ public class WordsController {
         new WordsController((ResourcesController.Load("Words" + Settings.language, false) as TextAsset).text, isAsync);
     }
 
-    public WordsController(string target, bool isAsync) {
+    public WordsController(string text, bool isAsync) {
         // Empties the previous automaton's state list before the new one is built.
         if (_instance != null) {
             WordsController.instance.states.Clear();
@@ -81,18 +81,16 @@ public class WordsController {
             // The loading screen polls isLoaded and stays up until the thread sets it.
             new LoadingMenu(delegate() { return isLoaded; }, 0);
             // Characters must still go in text order, because each step extends from last.
-            ThreadStart method = (ThreadStart)delegate () {
-                for (int i = 0; i < target.Length; i++) {
-                    ProcessChar(target[i]);
+            new Thread(delegate () {
+                for (int i = 0; i < text.Length; i++) {
+                    ProcessChar(text[i]);
                 }
                 Debug.Log("AsyncWordsLoaded");
                 isLoaded = true;
-            };
-            var myThread = new Thread(method);
-            myThread.Start();
+            }).Start();
         } else {
-            for (int i = 0; i < target.Length; i++) {
-                ProcessChar(target[i]);
+            for (int i = 0; i < text.Length; i++) {
+                ProcessChar(text[i]);
             }
             isLoaded = true;
         }
@@ -422,11 +420,9 @@ public class WordsController {
         // word fails. An empty word tests for two adjacent spaces.
         word = " " + word + " ";
         int cur = 0;
-        int length = 0;
         for (int i = 0; i < word.Length; i++) {
             if (states[cur].next.ContainsKey(word[i])) {
                 cur = states[cur].next[word[i]];
-                length++;
                 continue;
             }
             return false;
