@@ -90,7 +90,7 @@ public class SelectLevelController {
             targetCounter ++;
             int target = targets.targets [targetType];
             // Pads single digits, so 7 shows as "07".
-            GUIText targetPoints = new GUIText ((target < 10 ? "0" : "") + target + "", -3f - thisLayer, levelLine.positionInMeters - new Vector2 (5.5f, -1.9f) + new Vector2 (targetCounter * 3.5f, 0), new Vector2 (0.16f, 0.16f), GUIText.FontName.Font5, true, TextAnchor.UpperLeft);
+            GUIText targetPoints = new GUIText ((target < 10 ? "0" : "") + target, -3f - thisLayer, levelLine.positionInMeters - new Vector2 (5.5f, -1.9f) + new Vector2 (targetCounter * 3.5f, 0), new Vector2 (0.16f, 0.16f), GUIText.FontName.Font5, true, TextAnchor.UpperLeft);
             GUIImage targetIcon = new GUIImage (true);
             targetIcon.layer = -3 - thisLayer;
             targetIcon.texture = ResourcesController.Load ("Textures/Interface/" + targetType, false) as Texture;
@@ -170,10 +170,10 @@ public class SelectLevelController {
         if (AudioController.instance != null) AudioController.instance.UnPauseAudio (MainMenuController.instance.themeMusic);
 
         // Levels Params
-        string [] levelsParams = (ResourcesController.Load (((int) Settings.location + 1) + "", false) as TextAsset).text.Split ('\n');
+        string [] levelLines = (ResourcesController.Load (((int) Settings.location + 1) + "", false) as TextAsset).text.Split ('\n');
         List <List <string>> levelParams = new List <List <string>> ();
-        for (int i = 0; i < levelsParams.Length; i ++)
-            levelParams.Add (new List <string> (levelsParams [i].Split ('|')));
+        for (int i = 0; i < levelLines.Length; i ++)
+            levelParams.Add (new List <string> (levelLines [i].Split ('|')));
 
         background = new GUIImage (true);
         background.layer = -7;
@@ -217,8 +217,7 @@ public class SelectLevelController {
         // CreateLevelLine increments this for each unlocked row.
         foundLevels = 0;
         for (int level = 0; level < 20; level ++) {
-            int levelNumber = level;
-            CreateLevelLine (levelNumber, new GameController.LevelTargets (levelParams[levelNumber][3]), Settings.GetRecordPoints (Settings.location, levelNumber), Settings.GetRecordStars (Settings.location, levelNumber), (i) => {
+            CreateLevelLine (level, new GameController.LevelTargets (levelParams[level][3]), Settings.GetRecordPoints (Settings.location, level), Settings.GetRecordStars (Settings.location, level), (i) => {
                 Settings.level = i;
                 Settings.levelTargets = new GameController.LevelTargets (levelParams[i][3]);
                 Settings.wordsToAddOnStart = float.Parse (levelParams[i][0], CultureInfo.InvariantCulture);
@@ -243,7 +242,6 @@ public class SelectLevelController {
                         continue;
                     Settings.hintCooldowns.Add (float.Parse (hintCooldowns[cooldown], CultureInfo.InvariantCulture));
                 }
-                Settings.emptyChance = float.Parse (levelParams[i][1], CultureInfo.InvariantCulture);
             });
         }
 
