@@ -688,8 +688,7 @@ public class Settings
 	/// as is.
 	/// </summary>
 	public static string TranslateText(string text, bool isCustomLanguage = false, Language customLanguage = Language.English){
-		Language customLang = (isCustomLanguage ? customLanguage : language);
-		switch (customLang) {
+		switch (isCustomLanguage ? customLanguage : language) {
 		case Language.English:
 			return text;
 		case Language.Russian:
