@@ -3,8 +3,8 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-/// Each job of the game, driven through its own buttons as the Player does.
-public class JobTests {
+/// Each part of the game, driven through its own buttons as the Player does.
+public class GameTests {
     static Host Map() {
         Host host = Play.Start();
         host.TapOn("Textures/Interface/MainMenu/Play");
